@@ -97,13 +97,13 @@ namespace EyesOnTrain
             var capture = captureSettingTuple.Item3;
             
             // The pointer is freed only when it is non-zero. The Tag is rebuilt below with the
-            // same Item4, so that value never changes from IntPtr.Zero and this branch does not
-            // run.
+            // new frame's pointer, so the previous frame is freed here.
             if (captureSettingTuple.Item4 != IntPtr.Zero)
                 Marshal.FreeCoTaskMem(captureSettingTuple.Item4);
+            IntPtr origPtr = IntPtr.Zero;
             try
             {
-                IntPtr origPtr = capture.CaptureStillPicture();
+                origPtr = capture.CaptureStillPicture();
 
 
                 // The Bitmap wraps origPtr without copying it, so that memory must stay valid as
@@ -129,7 +129,7 @@ namespace EyesOnTrain
                     captureSettingTuple.Item1,
                     captureSettingTuple.Item2,
                     captureSettingTuple.Item3,
-                    captureSettingTuple.Item4);
+                    origPtr);
             
         }
 

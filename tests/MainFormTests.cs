@@ -123,6 +123,8 @@ namespace EyesOnTrain.Tests
                 Assert.Equal(Color.Blue.ToArgb(), Colour(box, 320, 10));
                 Assert.Equal(Color.Black.ToArgb(), Colour(box, 320, 470));
                 Assert.Null(Boxes(form)[0].Image);
+                // The frame's memory is handed on in the Tag, to be freed at the next capture.
+                Assert.NotEqual(IntPtr.Zero, ((Tuple<int, DsDevice, Capture, IntPtr>)box.Tag).Item4);
             }
         }
 
