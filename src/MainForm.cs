@@ -78,6 +78,7 @@ namespace EyesOnTrain
         void MainForm_MouseHover(object sender, EventArgs e)
         {
             var pictureBox = sender as PictureBox;
+            pictureBoxToolTip.SetToolTip(pictureBox, (pictureBox.Tag as Tuple<int, DsDevice, Capture, IntPtr>).Item2.Name);
         }
 
         void Form1_Click(object sender, EventArgs e)

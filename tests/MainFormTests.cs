@@ -180,6 +180,17 @@ namespace EyesOnTrain.Tests
         }
 
         [Fact]
+        public void Hover_ShowsTheCamerasNameInTheToolTip()
+        {
+            using (var form = Open(Cameras(Color.Red, Color.Blue)))
+            {
+                var box = Boxes(form)[1];
+                Raise(box, "OnMouseHover");
+                Assert.Equal("camera1", Field<ToolTip>(form, "pictureBoxToolTip").GetToolTip(box));
+            }
+        }
+
+        [Fact]
         public void Close_ReleasesEveryCamera()
         {
             using (var form = Open(Cameras(Color.Red, Color.Blue)))
