@@ -96,6 +96,7 @@ namespace EyesOnTrain
             // SetupPictureWall; a box without that tuple would make the next line throw.
             var captureSettingTuple = pictureBox.Tag as Tuple<int, DsDevice, Capture, IntPtr>;
             var capture = captureSettingTuple.Item3;
+            var previousImage = pictureBox.Image;
             
             // The pointer is freed only when it is non-zero. The Tag is rebuilt below with the
             // new frame's pointer, so the previous frame is freed here.
@@ -122,10 +123,12 @@ namespace EyesOnTrain
                 // A failed capture is drawn as text in the box, so one failing camera does not
                 // stop RefreshPictureBox from reaching the other cameras.
                 Bitmap b = new Bitmap(pictureBox.Width, pictureBox.Height);
-                Graphics gp = Graphics.FromImage(b);
-                gp.DrawString(ex.Message, this.Font, Brushes.Black, new PointF(0, 0));
+                using (Graphics gp = Graphics.FromImage(b))
+                    gp.DrawString(ex.Message, this.Font, Brushes.Black, new PointF(0, 0));
                 pictureBox.Image = b;
             }
+            // The box shows the new image by now, so the one it replaced is released.
+            previousImage?.Dispose();
             pictureBox.Tag = Tuple.Create(
                     captureSettingTuple.Item1,
                     captureSettingTuple.Item2,
