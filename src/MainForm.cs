@@ -25,7 +25,7 @@ namespace EyesOnTrain
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             var capDevices = DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice);
             UpdateCapDeviceListBox(capDevices);
@@ -167,7 +167,7 @@ namespace EyesOnTrain
             }
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_pictureBoxes != null)
             {

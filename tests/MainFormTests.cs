@@ -37,7 +37,7 @@ namespace EyesOnTrain.Tests
             }
         }
 
-        // Starts the form as Program does, on the given camera folder; Show runs Form1_Load.
+        // Starts the form as Program does, on the given camera folder; Show runs MainForm_Load.
         private static MainForm Open(string cameraFolder)
         {
             Environment.SetEnvironmentVariable("CAMERA_DIR", cameraFolder);
