@@ -68,20 +68,20 @@ namespace EyesOnTrain
                     new Capture(i, 640, 480, 16, _pictureBoxes[i]),
                     IntPtr.Zero);
                 _pictureBoxes[i].SizeMode = PictureBoxSizeMode.StretchImage;
-                _pictureBoxes[i].Click += new EventHandler(Form1_Click);
-                _pictureBoxes[i].MouseHover += new EventHandler(MainForm_MouseHover);
+                _pictureBoxes[i].Click += new EventHandler(pictureBox_Click);
+                _pictureBoxes[i].MouseHover += new EventHandler(pictureBox_MouseHover);
                 _pictureBoxes[i].BorderStyle = BorderStyle.FixedSingle;
                 pictureWallFlowLayoutPanel.Controls.Add(_pictureBoxes[i]);
             }
         }
 
-        void MainForm_MouseHover(object sender, EventArgs e)
+        void pictureBox_MouseHover(object sender, EventArgs e)
         {
             var pictureBox = sender as PictureBox;
             pictureBoxToolTip.SetToolTip(pictureBox, (pictureBox.Tag as Tuple<int, DsDevice, Capture, IntPtr>).Item2.Name);
         }
 
-        void Form1_Click(object sender, EventArgs e)
+        void pictureBox_Click(object sender, EventArgs e)
         {
             CapturePicture(sender as PictureBox);
         }
